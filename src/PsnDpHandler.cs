@@ -12,7 +12,7 @@ namespace jp.dradevio.BT.PSN.PSRcvr
 
 		public static DpPrinterInfo[] GetDpPrinters(string dir, string username, bool bshared)
 		{
-			ArrayList platteninfos = new ArrayList();
+			ArrayList printerinfos = new ArrayList();
 
 			// Each buffer holds up to 256 characters.
 			StringBuilder devicename = new StringBuilder(256);
@@ -36,7 +36,7 @@ namespace jp.dradevio.BT.PSN.PSRcvr
 				}catch(Exception){
 					// A failing native call (such as a missing DLL) yields the printers gathered
 					// so far instead of throwing.
-					return (DpPrinterInfo[])platteninfos.ToArray(typeof(DpPrinterInfo));
+					return (DpPrinterInfo[])printerinfos.ToArray(typeof(DpPrinterInfo));
 				}
 				if(index <= 0)	break;
 
@@ -46,10 +46,10 @@ namespace jp.dradevio.BT.PSN.PSRcvr
 				pi.productname = productname.ToString();
 				pi.username = username_rt.ToString();
 				pi.shared = shared;
-				platteninfos.Add(pi);
+				printerinfos.Add(pi);
 			}
 
-			return (DpPrinterInfo[])platteninfos.ToArray(typeof(DpPrinterInfo));
+			return (DpPrinterInfo[])printerinfos.ToArray(typeof(DpPrinterInfo));
 		}
 	}
 
